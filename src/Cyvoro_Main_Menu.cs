@@ -108,7 +108,7 @@ public class Cyvoro_Main_Menu : MonoBehaviour
 	}
 	public void rateus()
 	{
-
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.racinggame");
 	}
 
 	public void likeus()

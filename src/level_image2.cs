@@ -35,11 +35,11 @@ public class level_image2 : MonoBehaviour {
 		
 		else if(levelavalible == 7) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage8.SetActive(true);}
 		
-		else if(levelavalible == 8) {Lockimage8.SetActive(false);Lockimage9.SetActive(true);}
+		else if(levelavalible == 8) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage8.SetActive(false);Lockimage9.SetActive(true);}
 		
-		else if(levelavalible == 9) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage9.SetActive(false);Lockimage10.SetActive(true);}
+		else if(levelavalible == 9) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage8.SetActive(false);Lockimage9.SetActive(false);Lockimage10.SetActive(true);}
 		
-		else if(levelavalible == 10) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage9.SetActive(false);Lockimage10.SetActive(false);}
+		else if(levelavalible == 10) {Lockimage2.SetActive(false);Lockimage3.SetActive(false);Lockimage4.SetActive(false);Lockimage5.SetActive(false);Lockimage6.SetActive(false);Lockimage7.SetActive(false);Lockimage8.SetActive(false);Lockimage9.SetActive(false);Lockimage10.SetActive(false);}
 
 
 		

@@ -194,5 +194,16 @@ public class MenuTests
         Assert.Contains("open https://play.google.com/store/apps/dev?id=", more);
         Assert.Contains("sound: menu plays", more);
         Assert.Contains("open https://www.facebook.com/", game.Do("call menu likeus"));
+        Assert.Contains("open https://play.google.com/store/apps/details?id=com.example.racinggame", game.Do("call menu rateus"));
+    }
+
+    [Fact]
+    public void LaterPanelsClearTheSameLocksAsTheFirst()
+    {
+        var game = AtLevelSelection("levels=9");
+        game.Do("call menu rightarrow", "call menu rightarrow1");
+        foreach (var panel in new[] { "selection1", "selection2" })
+            for (int i = 2; i <= 10; i++)
+                Assert.Equal(i == 10, game.On($"{panel}/Lockimage{i}"));
     }
 }
