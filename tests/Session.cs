@@ -9,11 +9,14 @@ public class Session
 {
     readonly StringWriter output = new StringWriter();
 
-    /// <summary>Starts the game with PlayerPrefs.txt holding the given lines, or with no such file.</summary>
+    /// <summary>
+    /// Starts the game with PlayerPrefs.txt holding the given lines, or with no such file; with
+    /// null, the file stays as the last run left it.
+    /// </summary>
     public Session(params string[] prefs)
     {
-        if (prefs.Length == 0) File.Delete("PlayerPrefs.txt");
-        else File.WriteAllLines("PlayerPrefs.txt", prefs);
+        if (prefs?.Length == 0) File.Delete("PlayerPrefs.txt");
+        else if (prefs != null) File.WriteAllLines("PlayerPrefs.txt", prefs);
         Console.SetOut(output);
         Game.Begin();
     }
