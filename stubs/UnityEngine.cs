@@ -88,7 +88,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         internal override bool Dead => gameObject.Dead;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public override string name => gameObject.name;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
