@@ -223,6 +223,7 @@ public class Cyvoro_Main_Menu : MonoBehaviour
     {
         quitshow.SetActive(false);
 		Main_menu.SetActive (true);
+        quitbool = false;
 
     }
     #endregion

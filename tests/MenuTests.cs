@@ -107,6 +107,8 @@ public class MenuTests
         Assert.True(!game.On("quitshow") && game.On("Main_menu"));
         game.Do("call menu quit", "call menu quitno");
         Assert.True(!game.On("quitshow") && game.On("Main_menu"));
+        game.Do("key Escape");
+        Assert.True(game.On("quitshow"));
         Assert.Contains("the game quits", game.Do("call menu quityes"));
         Assert.False(Game.Command("show"));
     }
