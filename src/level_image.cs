@@ -22,7 +22,7 @@ public class level_image : MonoBehaviour {
 		int levelavalible = PlayerPrefs.GetInt ("levels");
 		
 		// Level 1 sets all icons, so the result does not depend on the scene's starting state.
-		if(levelavalible == 1) {Lockimage2.SetActive(false);Lockimage3.SetActive(true);Lockimage4.SetActive(true);Lockimage5.SetActive(true);Lockimage6.SetActive(true);Lockimage7.SetActive(true);Lockimage8.SetActive(true);Lockimage9.SetActive(true);Lockimage10.SetActive(true);}
+		if(levelavalible == 1) {Lockimage2.SetActive(true);Lockimage3.SetActive(true);Lockimage4.SetActive(true);Lockimage5.SetActive(true);Lockimage6.SetActive(true);Lockimage7.SetActive(true);Lockimage8.SetActive(true);Lockimage9.SetActive(true);Lockimage10.SetActive(true);}
 
 		else if (levelavalible == 2) {Lockimage2.SetActive(false);Lockimage3.SetActive(true);}
 		

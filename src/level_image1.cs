@@ -21,8 +21,8 @@ public class level_image1 : MonoBehaviour {
 		// A missing key gives 0 and reaches the final else.
 		int levelavalible = PlayerPrefs.GetInt ("levels");
 		
-		// Level 1 shows every lock except the level 2 icon, leaving level 2 playable.
-		if(levelavalible == 1) {Lockimage2.SetActive(false);Lockimage3.SetActive(true);Lockimage4.SetActive(true);Lockimage5.SetActive(true);Lockimage6.SetActive(true);Lockimage7.SetActive(true);Lockimage8.SetActive(true);Lockimage9.SetActive(true);Lockimage10.SetActive(true);}
+		// Level 1 shows every lock, leaving only level 1 playable.
+		if(levelavalible == 1) {Lockimage2.SetActive(true);Lockimage3.SetActive(true);Lockimage4.SetActive(true);Lockimage5.SetActive(true);Lockimage6.SetActive(true);Lockimage7.SetActive(true);Lockimage8.SetActive(true);Lockimage9.SetActive(true);Lockimage10.SetActive(true);}
 		
 		else if (levelavalible == 2) {Lockimage2.SetActive(false);Lockimage3.SetActive(true);}
 		

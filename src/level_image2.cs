@@ -20,7 +20,7 @@ public class level_image2 : MonoBehaviour {
 		// A missing key gives 0, handled by the final else.
 		int levelavalible = PlayerPrefs.GetInt ("levels");
 		
-		// Unlike the other two panels, level 1 here also locks icon 2.
+		// As on the other two panels, level 1 also locks icon 2.
 		if(levelavalible == 1) {Lockimage2.SetActive(true);Lockimage3.SetActive(true);Lockimage4.SetActive(true);Lockimage5.SetActive(true);Lockimage6.SetActive(true);Lockimage7.SetActive(true);Lockimage8.SetActive(true);Lockimage9.SetActive(true);Lockimage10.SetActive(true);}
 		
 		else if (levelavalible == 2) {Lockimage2.SetActive(false);Lockimage3.SetActive(true);}

@@ -175,6 +175,9 @@ public class MenuTests
             Assert.Equal(i > 4, game.On("selection/Lockimage" + i));
             Assert.Equal(i <= 4, game.Do("show LevelButton" + i).Contains("interactable=True"));
         }
+        game = AtLevelSelection();
+        game.Do("call menu rightarrow");
+        Assert.True(game.On("selection/Lockimage2") && game.On("selection1/Lockimage2"));
     }
 
     [Fact]
