@@ -21,8 +21,8 @@ public class GamePlay : MonoBehaviour
 	public GameObject boost_img;
 	public GameObject boost_btn;
 	/// <summary>
-	/// Static, so it is shared by BoostBtn and every GamePlay instance, and it keeps its value
-	/// across scene loads.
+	/// Static, so it is shared by BoostBtn and every GamePlay instance. It keeps its value across
+	/// scene loads, so Start clears it for each new race.
 	/// </summary>
 	public static bool isBoost;
 	public GameObject BoostImage;
@@ -30,6 +30,7 @@ public class GamePlay : MonoBehaviour
 	
 	void Start ()
 	{
+		isBoost = false;
 		if (cam!=null) 
 		{
 			cam.SetActive(false);

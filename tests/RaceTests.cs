@@ -111,8 +111,9 @@ public class RaceTests
     public void RaceButtonsRestartLeaveGoOnFailAndRate()
     {
         var game = InRace();
-        Assert.Contains("scene 2 game play", game.Do("call cr2 pause", "call cr2 restart"));
+        Assert.Contains("scene 2 game play", game.Do("call boost_btn boostMethod", "call cr2 pause", "call cr2 restart"));
         Assert.Contains("timeScale 1,", game.Do("show"));
+        Assert.Contains("isBoost=False", game.Do("wait 0.1", "show cr2"));
         game.Do("call cr2 next");
         Assert.Contains("levelNo=4", game.Do("call cr2 menu", "show menu"));
         Assert.True(game.On("Main_menu") && !game.On("selection"));
