@@ -53,8 +53,8 @@ public class BoostBtn : MonoBehaviour
 		{
 			boostBtn.GetComponent<Image>().fillAmount -= 0.008f;
 		}
-		// load the boost if    is zero
-		if(boostBtn.GetComponent<Image>().fillAmount <= 0)
+		// once the bar refills from zero, the next zero loads the boost again
+		if(boostBtn.GetComponent<Image>().fillAmount > 0)
 		{
 			isChk_p = true;
 		}
@@ -85,6 +85,7 @@ public class BoostBtn : MonoBehaviour
 	IEnumerator loadBoost()
 	{
 		GamePlay.isBoost = false;
+		RCCCarControllerV2.instance.boostInput = 1;
 		// WaitForSeconds runs on scaled time, so the 5 second wait stops while the game is paused.
 		yield return new WaitForSeconds(5);
 		isBoostFull= false;

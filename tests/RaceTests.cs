@@ -70,6 +70,8 @@ public class RaceTests
         Assert.False(game.On("BoostImage"));
         Assert.Contains("fillAmount=0,", game.Do("wait 4.8", "show boostBtn"));
         Assert.DoesNotContain("fillAmount=0,", game.Do("wait 0.2", "show boostBtn"));
+        game.Do("wait 3.4", "call boost_btn boostMethod", "wait 0.5");
+        Assert.DoesNotContain("fillAmount=1,", game.Do("show boostBtn"));
     }
 
     [Fact]
