@@ -143,25 +143,25 @@ public class GamePlay : MonoBehaviour
 	/// "complete" switches cameras and shows the finish panel 2 s later. "fail" freezes time.
 	/// "NitroOn" and "NitroOff" toggle the three boost objects.
 	/// </summary>
-	public void OnTriggerEnter(Collider torteria)
+	public void OnTriggerEnter(Collider other)
 	{
-		if(torteria.gameObject.tag=="complete")
+		if(other.gameObject.tag=="complete")
 		{
 			rcccam.SetActive(false);
 			cam.SetActive(true);
 			StartCoroutine(MYComp());
 		}
-		if(torteria.gameObject.tag=="fail")
+		if(other.gameObject.tag=="fail")
 		{
 			level_fail.SetActive (true);
 			Time.timeScale = 0;
 		}
-		if(torteria.gameObject.tag=="fail")
+		if(other.gameObject.tag=="fail")
 		{
 			level_fail.SetActive (true);
 			Time.timeScale = 0;
 		}
-		if(torteria.gameObject.tag=="NitroOn")
+		if(other.gameObject.tag=="NitroOn")
 		{
 			if(boost1!=null)
 			{
@@ -176,7 +176,7 @@ public class GamePlay : MonoBehaviour
 				boost3.SetActive(true);
 			}
 		}
-		if(torteria.gameObject.tag=="NitroOff")
+		if(other.gameObject.tag=="NitroOff")
 		{
 			if(boost1!=null)
 			{

@@ -19,10 +19,10 @@ public class destroy_opo_carplayer : MonoBehaviour {
 		
 	}
 
-    public void OnTriggerEnter(Collider torteria)
+    public void OnTriggerEnter(Collider other)
     {
         // A car is logged only when strictly behind both others, so a tie for last logs nothing.
-        if (torteria.gameObject.tag == "checkpoint1")
+        if (other.gameObject.tag == "checkpoint1")
         {
             // The fields are already RCCAICarController, so GetComponent fetches the first such
             // component on the same object.

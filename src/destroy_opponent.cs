@@ -15,14 +15,14 @@ public class destroy_opponent : MonoBehaviour {
     /// Static, so one flag is shared by every instance and persists across scenes.
     /// </summary>
     public static bool oppobool1;
-    public void OnTriggerEnter(Collider torteria)
+    public void OnTriggerEnter(Collider other)
     {
         // A "cube1" trigger sets the flag and "cube2" clears it; whichever was touched last wins.
-        if (torteria.gameObject.tag == "cube1")
+        if (other.gameObject.tag == "cube1")
         {
             oppobool1 = true;
         }
-        if (torteria.gameObject.tag == "cube2")
+        if (other.gameObject.tag == "cube2")
         {
             oppobool1 = false;
         }
