@@ -5,15 +5,15 @@ using UnityEngine.UI;
 public class BoostBtn : MonoBehaviour 
 {
 	public GameObject boostBtn;
-	bool isBoostFull;
-	bool isChk_p;
-	bool isChk_n;
+	bool isDraining;
+	bool canStartWait;
+	bool isPressPending;
 
 	void Start () 
 	{
-		isBoostFull = false;
-		isChk_n = false;
-		isChk_p = true;
+		isDraining = false;
+		isPressPending = false;
+		canStartWait = true;
 	}
 
 	/// <summary>
@@ -26,15 +26,15 @@ public class BoostBtn : MonoBehaviour
 		// if boost is zero  then  wait  for 5 second
 		if(boostBtn.GetComponent<Image>().fillAmount <= 0)
 		{
-			if(isChk_p)
+			if(canStartWait)
 			{
-				isChk_p = false;
+				canStartWait = false;
 				StartCoroutine(loadBoost());
 			}
 		}
 
 		// increses the  boost
-		if(!isBoostFull)
+		if(!isDraining)
 		{
 			boostBtn.GetComponent<Image>().fillAmount += 0.005f;
 		}
@@ -42,30 +42,30 @@ public class BoostBtn : MonoBehaviour
 		//  if  boost  is more then 0 and < =  1 then  activate  boost
 		if(boostBtn.GetComponent<Image>().fillAmount > 0)
 		{
-			if(isChk_n)
+			if(isPressPending)
 			{
-				isChk_n = false;
-				isBoostFull = true;
+				isPressPending = false;
+				isDraining = true;
 			}
 		}
 		// decrese  boosr  value 
-		if(isBoostFull)
+		if(isDraining)
 		{
 			boostBtn.GetComponent<Image>().fillAmount -= 0.008f;
 		}
 		// once the bar refills from zero, the next zero loads the boost again
 		if(boostBtn.GetComponent<Image>().fillAmount > 0)
 		{
-			isChk_p = true;
+			canStartWait = true;
 		}
 	}
 
 	// boost  button  method
 	public void boostMethod()
 	{
-		isChk_n = true;
+		isPressPending = true;
 		// Image clamps fillAmount to 0..1, so a refilled bar reaches exactly 1. A press below full
-		// still starts the drain through isChk_n, but without boost.
+		// still starts the drain through isPressPending, but without boost.
 		if(boostBtn.GetComponent<Image>().fillAmount == 1)
 		{
 			GamePlay.isBoost = true;
@@ -88,6 +88,6 @@ public class BoostBtn : MonoBehaviour
 		RCCCarControllerV2.instance.boostInput = 1;
 		// WaitForSeconds runs on scaled time, so the 5 second wait stops while the game is paused.
 		yield return new WaitForSeconds(5);
-		isBoostFull= false;
+		isDraining= false;
 	}
 }
