@@ -56,8 +56,8 @@ public class level_image : MonoBehaviour {
 	/// <summary>
 	/// For a given count the loop visits 2 through that count, and runs none for counts under 2.
 	/// </summary>
-	void Unlock (int var) {
-		for(int i=2;i<=var;i++)
+	void Unlock (int unlockedLevels) {
+		for(int i=2;i<=unlockedLevels;i++)
 		{
 				
 			}

@@ -54,8 +54,8 @@ public class level_image2 : MonoBehaviour {
 	/// <summary>
 	/// The loop visits 2 to the argument inclusive.
 	/// </summary>
-	void Unlock (int var) {
-		for(int i=2;i<=var;i++)
+	void Unlock (int unlockedLevels) {
+		for(int i=2;i<=unlockedLevels;i++)
 		{
 			
 		}
